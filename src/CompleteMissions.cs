@@ -584,6 +584,7 @@ public class CompleteMissions : MonoBehaviour {
 			StartCountdown = true;
 			GameText.enabled = true;
 			GameText.text = "Mission Completed! +$5000";
+			GUIControls.TotalCoins += 5000;
 			Arrow.SetActive(false);
 			// The later TextCountdown=1.5f in this block overrides this value.
 			TextCountdown=3;
@@ -605,6 +606,7 @@ public class CompleteMissions : MonoBehaviour {
 				StartCountdown = true;
 				GameText.enabled = true;
 				GameText.text = "Mission Completed! +$5000";
+				GUIControls.TotalCoins += 5000;
 				Arrow.SetActive(false);
 				TextCountdown=3;
 				CompletingMission3x=false;
