@@ -144,16 +144,7 @@ public class MissionTests
 	[Fact]
 	public void BuggyDrivenToTheCityCompletesMissionSix()
 	{
-		var output = Play.Run(Play.KeysDone + Play.PersonMission + """
-			enter Player MissionPoint
-			wait 0.5
-			enter Player BuggyZone
-			tap SwitchVehicle
-			wait 0.5
-			enter Buggy Mission4FinishPoint
-			wait 0.5
-			show MissionPoint
-			""");
+		var output = Play.Run(Play.KeysDone + Play.PersonMission + Play.BuggyMission + "show MissionPoint\n");
 
 		Assert.Contains("GameText: Mission 6: Find the buggy in the mountains so it can be yours.", output);
 		Assert.Contains("GameText: Now drive the buggy to the city.", output);
