@@ -74,7 +74,7 @@ namespace UnityEngine
 
 		static bool Runs(MonoBehaviour behaviour)
 		{
-			return behaviour.enabled && behaviour.gameObject.activeInHierarchy && behaviours.Contains(behaviour);
+			return behaviour.enabled && behaviour.gameObject.activeInHierarchy;
 		}
 
 		/// <summary>Calls a script's method if it has one; an exception is logged, as Unity does, and play goes on.</summary>
