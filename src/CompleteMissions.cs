@@ -166,15 +166,16 @@ public class CompleteMissions : MonoBehaviour {
 			Arrow.transform.LookAt(MissionPoint);
 		}
 
-		// Two taps on the bomb button are needed: the first only sets SetBomb, the second
-		// detonates. Both checks run on the same Began touch, so the second check can only pass
-		// once SetBomb was set on an earlier touch, and only while outside the danger zone.
+		// Two taps on the bomb button are needed: the first, inside the danger zone, only sets
+		// SetBomb; the second detonates, only while outside the danger zone. Both checks run on the
+		// same Began touch, so the second check can only pass once SetBomb was set on an earlier
+		// touch.
 		for(int i=0;i<(Input.touchCount);i++){
 			Touch MyTouch = Input.GetTouch(i);
 
 			if(CompletingMission5==true){
 				if(Input.GetTouch(i).phase==TouchPhase.Began){
-					if(BlowBomb.HitTest(Input.GetTouch(i).position) && BlowUpCar==false){
+					if(BlowBomb.HitTest(Input.GetTouch(i).position) && BlowUpCar==false && CarEnterExit.InDangerZone==true){
 						SetBomb=true;
 					}
 				}
@@ -420,6 +421,8 @@ public class CompleteMissions : MonoBehaviour {
 			CompletingMission4=false;
 			CompletingMission5=false;
 			CompletingMission1x=false;
+			CompletingMission2x=false;
+			CompletingMission3x=false;
 			ObjectPickup.PickedUpPerson=false;
 
 
@@ -533,7 +536,8 @@ public class CompleteMissions : MonoBehaviour {
 
 
 		// ObjectPickup signals a finished mission here; rewards are added to
-		// GUIControls.TotalCoins for each mission that is still flagged as active at this point.
+		// GUIControls.TotalCoins for each mission that is still flagged as active at this point,
+		// the police-car mission only while the police car is driven.
 		if(ObjectPickup.CanStartCompletionCountdown == true){
 			StartCompletionCountdown = true;
 			Arrow.SetActive(false);
@@ -544,7 +548,7 @@ public class CompleteMissions : MonoBehaviour {
 
 			// Short 1.5 second banner for these missions; the buggy mission gets 3 seconds for its
 			// longer text.
-			if(CompletingMission1==true || CompletingMission2 == true || CompletingMission3==true){
+			if(CompletingMission1==true || (CompletingMission2 == true && DrivingPoliceCar==true) || CompletingMission3==true){
 				GameText.enabled = true;
 				GameText.text = "Mission Completed! +$5000";
 				CompletionCountdown = 1.5f;
@@ -636,6 +640,8 @@ public class CompleteMissions : MonoBehaviour {
 			GameText.text = "Mission Completed.Thank you for playing!";
 			CompletedMission5=true;
 			CompletingMission5=false;
+			MissionsCompleting=false;
+			StartMissionCountdown=false;
 			TextCountdown = 4;
 			CompletionCountdown=4;
 		}
@@ -696,7 +702,7 @@ public class CompleteMissions : MonoBehaviour {
 
 		// While the police-car mission runs the timer and arrow are forced on each frame, and the
 		// finish point appears only after entering the police car.
-		if(CompletingMission2==true){
+		if(CompletingMission2==true && MissionsCompleting==true){
 			Arrow.gameObject.SetActive(true);
 			StartMissionCountdown=true;
 			CompletingMission1=false;

@@ -168,6 +168,7 @@ public class MissionTests
 			leave Player DangerZone
 			tap BlowBomb
 			show Mission5CarBody
+			wait 301
 			""").Split("Mission5CarBody: ");
 
 		Assert.Contains("GameText: Mission 7: Pick up the bomb and set it up under a car.", output[0]);
@@ -177,6 +178,56 @@ public class MissionTests
 		Assert.Contains("material=CarPaint", output[1]);
 		Assert.Contains("GameText: Mission Completed.Thank you for playing!", output[1]);
 		Assert.Contains("material=CarBlownMaterial", output[2]);
+		Assert.DoesNotContain("Mission Failed", output[2]);
+	}
+
+	[Fact]
+	public void BombButtonTappedOnLeavingTheDangerZoneSetsNoBomb()
+	{
+		var output = Play.Run(Play.BombPickedUp + """
+			enter Player DangerZone
+			enter Player BombZone
+			wait 0.1
+			leave Player BombZone
+			leave Player DangerZone
+			tap BlowBomb
+			show Mission5CarBody
+			show MissionPoint
+			""");
+
+		Assert.Contains("material=CarPaint", output);
+		Assert.Contains("SetBomb=False, BlowUpCar=False", output);
+		Assert.DoesNotContain("Thank you for playing", output);
+	}
+
+	[Fact]
+	public void FinishReachedOnFootInThePoliceCarMissionPaysNothingAndStopsTheTimer()
+	{
+		var output = Play.Run("""
+			press r
+			press t
+			enter Player MissionPoint
+			wait 0.5
+			enter Player Car3Zone
+			tap SwitchVehicle
+			tap SwitchVehicle
+			leave Player Car3Zone
+			enter Player FinishPoint
+			wait 4
+			show MissionPoint
+			enter Player MissionPoint
+			wait 0.5
+			enter Player Car3Zone
+			tap SwitchVehicle
+			enter Car3 FinishPoint
+			wait 0.5
+			show MissionPoint
+			""").Split("MissionPoint: ");
+
+		Assert.DoesNotContain("Mission Completed", output[0]);
+		Assert.Contains("StartMissionCountdown=False", output[1]);
+		Assert.Contains("GameText: Mission Completed! +$5000\nCoinsText: $15000\n", output[1]);
+		Assert.Contains("CompletedMission2=True", output[2]);
 	}
 
 	[Fact]
