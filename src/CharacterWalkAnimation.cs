@@ -11,11 +11,10 @@ public class CharacterWalkAnimation : MonoBehaviour
     private Quaternion identity = Quaternion.Euler(0, 90, 0);
     public float TimeSinceHit;
     /// <summary>
-    /// Static, so one struck pedestrian sets these flags for every instance, while each instance
-    /// keeps its own TimeSinceHit.
+    /// Per instance, like TimeSinceHit, so a struck pedestrian sets these flags for itself only.
     /// </summary>
-    public static bool StartHitTimer = false;
-    public static bool PedestrianHit = false;
+    public bool StartHitTimer = false;
+    public bool PedestrianHit = false;
     public Vector3 StartingPosition;
     public Quaternion StartingRotation;
 

@@ -57,6 +57,7 @@ public class WorldTests
 			show Pedestrian1
 			wait 29.1
 			show Pedestrian1
+			show Pedestrian2
 			""").Split("Pedestrian1: ");
 
 		Assert.Contains("MovingForce=0.8, AnimationSpeed=0.4", output[1]);
@@ -67,6 +68,7 @@ public class WorldTests
 		Assert.Contains("MovingForce=0.8, AnimationSpeed=0.4", output[3]);
 		Assert.Contains("Animation: states={Animation: speed 0.4}, enabled=True", output[3]);
 		Assert.Contains("freezeRotation=True", output[3]);
+		Assert.Contains("Pedestrian2: shown, tag Untagged, position (-40.00, 0.00, 4.0", output[3]);
 	}
 
 	[Fact]
