@@ -320,9 +320,7 @@ public class GUIControls : MonoBehaviour {
 			}
 		}
 
-		// This window and the ones at 1240, 1360 and 1480 are wider than 0.1 s. At 60 fps, 250 to
-		// 280.1 covers about 1800 frames, and the call runs on each of them.
-		if (AdsTimer >= 250.0f && AdsTimer <= 280.1f) {
+		if (AdsTimer >= 250.0f && AdsTimer <= 250.1f) {
 			AdmobVNTIS_Interstitial._showInterstitialImmediately();
 		}
 
@@ -354,15 +352,15 @@ public class GUIControls : MonoBehaviour {
 			AdmobVNTIS_Interstitial._showInterstitialImmediately();
 		}
 
-		if (AdsTimer >= 1240.0f && AdsTimer <= 1250.1f) {
+		if (AdsTimer >= 1240.0f && AdsTimer <= 1240.1f) {
 			AdmobVNTIS_Interstitial._showInterstitialImmediately();
 		}
 
-		if (AdsTimer >= 1360.0f && AdsTimer <= 1400.1f) {
+		if (AdsTimer >= 1360.0f && AdsTimer <= 1360.1f) {
 			AdmobVNTIS_Interstitial._showInterstitialImmediately();
 		}
 
-		if (AdsTimer >= 1480.0f && AdsTimer <= 1500.1f) {
+		if (AdsTimer >= 1480.0f && AdsTimer <= 1480.1f) {
 			AdmobVNTIS_Interstitial._showInterstitialImmediately();
 		}
 

@@ -46,7 +46,7 @@ public class HudTests
 	[Fact]
 	public void AdsRunAt40And120SecondsAndInTheLaterWindows()
 	{
-		var output = Play.Run("wait 39.9\nshow Cube\nwait 0.3\nshow Cube\nwait 79.6\nshow Cube\nwait 0.3\nshow Cube\nwait 129.8\nshow Cube\nwait 0.2\n").Split("Cube: ");
+		var output = Play.Run("wait 39.9\nshow Cube\nwait 0.3\nshow Cube\nwait 79.6\nshow Cube\nwait 0.3\nshow Cube\nwait 129.8\nshow Cube\nwait 0.3\nshow Cube\nwait 30\n").Split("Cube: ");
 
 		Assert.DoesNotContain("ad:", output[0]);
 		Assert.Contains("ad: interstitial shown", output[1]);
@@ -54,6 +54,19 @@ public class HudTests
 		Assert.Contains("ad: rewarded video requested\nad: interstitial shown", output[3]);
 		Assert.DoesNotContain("ad:", output[4]);
 		Assert.Contains("ad: interstitial shown", output[5]);
+		Assert.DoesNotContain("ad:", output[6]);
+	}
+
+	[Fact]
+	public void AdWindowsAt1240And1360And1480LastATenthOfASecond()
+	{
+		var output = Play.Run("wait 1245\nshow Cube\nwait 100\nshow Cube\nwait 40\nshow Cube\nwait 80\nshow Cube\nwait 20\nshow Cube\nwait 10\n").Split("Cube: ");
+
+		Assert.DoesNotContain("ad:", output[1]);
+		Assert.Contains("ad: interstitial shown", output[2]);
+		Assert.DoesNotContain("ad:", output[3]);
+		Assert.Contains("ad: interstitial shown", output[4]);
+		Assert.DoesNotContain("ad:", output[5]);
 	}
 
 	[Fact]
