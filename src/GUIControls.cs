@@ -572,8 +572,8 @@ public class GUIControls : MonoBehaviour {
 					{
 						if(GamePaused == false)
 						{
-							// The steering-wheel flag is set on the truck, the buggy and cars 1 to
-							// 14. The accelerometer flag below is cleared on all 17 cars.
+							// The steering-wheel flag is set and the accelerometer flag below is
+							// cleared on the truck, the buggy and all 17 cars.
 							TruckCab.GetComponent<CarControllerV2> ().steeringWheelControl = true;
 							Buggy.GetComponent<CarControllerV2> ().steeringWheelControl = true;
 							Car1.GetComponent<CarControllerV2> ().steeringWheelControl = true;
@@ -590,6 +590,9 @@ public class GUIControls : MonoBehaviour {
 							Car12.GetComponent<CarControllerV2> ().steeringWheelControl = true;
 							Car13.GetComponent<CarControllerV2> ().steeringWheelControl = true;
 							Car14.GetComponent<CarControllerV2> ().steeringWheelControl = true;
+							Car15.GetComponent<CarControllerV2> ().steeringWheelControl = true;
+							Car16.GetComponent<CarControllerV2> ().steeringWheelControl = true;
+							Car17.GetComponent<CarControllerV2> ().steeringWheelControl = true;
 							
 							TruckCab.GetComponent<CarControllerV2> ().useAccelerometerForSteer = false;
 							Buggy.GetComponent<CarControllerV2> ().useAccelerometerForSteer = false;
@@ -645,8 +648,8 @@ public class GUIControls : MonoBehaviour {
 					{
 						if(GamePaused == false)
 						{
-							// Touch mode clears both the wheel and accelerometer flags. The wheel
-							// flag is cleared on the truck, the buggy and cars 1 to 14.
+							// Touch mode clears both the wheel and accelerometer flags on the truck,
+							// the buggy and all 17 cars.
 							TruckCab.GetComponent<CarControllerV2> ().steeringWheelControl = false;
 							Buggy.GetComponent<CarControllerV2> ().steeringWheelControl = false;
 							
@@ -664,6 +667,9 @@ public class GUIControls : MonoBehaviour {
 							Car12.GetComponent<CarControllerV2> ().steeringWheelControl = false;
 							Car13.GetComponent<CarControllerV2> ().steeringWheelControl = false;
 							Car14.GetComponent<CarControllerV2> ().steeringWheelControl = false;
+							Car15.GetComponent<CarControllerV2> ().steeringWheelControl = false;
+							Car16.GetComponent<CarControllerV2> ().steeringWheelControl = false;
+							Car17.GetComponent<CarControllerV2> ().steeringWheelControl = false;
 							
 							TruckCab.GetComponent<CarControllerV2> ().useAccelerometerForSteer = false;
 							Buggy.GetComponent<CarControllerV2> ().useAccelerometerForSteer = false;
@@ -716,8 +722,8 @@ public class GUIControls : MonoBehaviour {
 					{
 						if(GamePaused == false)
 						{
-							// Tilt mode sets the accelerometer flag on the truck, the buggy and
-							// cars 1 to 14, and clears the wheel flag on all 17 cars.
+							// Tilt mode sets the accelerometer flag and clears the wheel flag on the
+							// truck, the buggy and all 17 cars.
 							TruckCab.GetComponent<CarControllerV2> ().useAccelerometerForSteer = true;
 							Buggy.GetComponent<CarControllerV2> ().useAccelerometerForSteer = true;
 							
@@ -735,6 +741,9 @@ public class GUIControls : MonoBehaviour {
 							Car12.GetComponent<CarControllerV2> ().useAccelerometerForSteer = true;
 							Car13.GetComponent<CarControllerV2> ().useAccelerometerForSteer = true;
 							Car14.GetComponent<CarControllerV2> ().useAccelerometerForSteer = true;
+							Car15.GetComponent<CarControllerV2> ().useAccelerometerForSteer = true;
+							Car16.GetComponent<CarControllerV2> ().useAccelerometerForSteer = true;
+							Car17.GetComponent<CarControllerV2> ().useAccelerometerForSteer = true;
 							
 							TruckCab.GetComponent<CarControllerV2> ().steeringWheelControl = false;
 							Buggy.GetComponent<CarControllerV2> ().steeringWheelControl = false;
@@ -784,12 +793,12 @@ public class GUIControls : MonoBehaviour {
 				if(OptionsBack.HitTest(Input.GetTouch(i).position))
 				{
 					// Going back from options restores the pause-menu state: GamePaused true and
-					// OptionsOpen false. Time stays frozen.
+					// OptionsOpen false. Time and audio stay paused.
 					if(OptionsOpen == true)	//Going back from Options to the Pause menu
 					{
 						if(GamePaused == false)
 						{
-							AudioListener.pause = false;
+							AudioListener.pause = true;
 							Controls.SetActive(false); 	//Go back to Pause menu if in options
 							PauseGameObject.SetActive(true);
 							PauseButton.enabled = true;

@@ -109,15 +109,15 @@ public class HudTests
 	}
 
 	[Fact]
-	public void ControlsMenuSetsTheSteeringFlagsAsTheCodeListsThem()
+	public void ControlsMenuSetsTheSteeringFlagsOnEveryCar()
 	{
 		var output = Play.Run(Pause + "tap PauseControls\ntap OptionsWheel\nshow Car14\nshow Car15\ntap OptionsTilt\nshow Car14\nshow Car15\ntap OptionsTouch\nshow Car14\ntap OptionsBack\nscreen\n")
 			.Split("shown, tag AICars").Skip(1).ToArray();
 
 		Assert.Contains("steeringWheelControl=True, useAccelerometerForSteer=False", output[0]);
-		Assert.Contains("steeringWheelControl=False, useAccelerometerForSteer=False", output[1]);
+		Assert.Contains("steeringWheelControl=True, useAccelerometerForSteer=False", output[1]);
 		Assert.Contains("steeringWheelControl=False, useAccelerometerForSteer=True", output[2]);
-		Assert.Contains("steeringWheelControl=False, useAccelerometerForSteer=False", output[3]);
+		Assert.Contains("steeringWheelControl=False, useAccelerometerForSteer=True", output[3]);
 		Assert.Contains("steeringWheelControl=False, useAccelerometerForSteer=False", output[4]);
 		Assert.Contains("buttons: PauseButton, ChangeCam, PauseResume, PauseGraphics, PauseControls, PauseRestart, PauseQuit, JumpButton", output[4]);
 	}
