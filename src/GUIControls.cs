@@ -200,6 +200,8 @@ public class GUIControls : MonoBehaviour {
 	public static int TotalCoins = 10000;
 	
 	public float AdsTimer;
+
+	int JumpFingerId;
 	
 	public Text CoinsText;
 	
@@ -398,19 +400,20 @@ public class GUIControls : MonoBehaviour {
 		
 			Touch myTouch = Input.GetTouch(i);
 		
-			// Jump is pressed when a touch begins on the button. It is released only if that touch
-			// also ends on the button.
+			// Jump is pressed when a touch begins on the button. It is released when that touch
+			// ends, on the button or off it.
 			if(Input.GetTouch(i).phase == TouchPhase.Began)
 			{
 				if(JumpButton.HitTest(Input.GetTouch(i).position))
 				{
 					UnitySampleAssets.CrossPlatformInput.CrossPlatformInputManager.SetButtonDown("Jump");
+					JumpFingerId = Input.GetTouch(i).fingerId;
 				}
 			}
 			
 			if(Input.GetTouch(i).phase == TouchPhase.Ended)
 			{
-				if(JumpButton.HitTest(Input.GetTouch(i).position))
+				if(Input.GetTouch(i).fingerId == JumpFingerId)
 				{
 					UnitySampleAssets.CrossPlatformInput.CrossPlatformInputManager.SetButtonUp("Jump");
 				}

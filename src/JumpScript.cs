@@ -4,6 +4,7 @@ using UnitySampleAssets.CrossPlatformInput;
 public class JumpScript : MonoBehaviour
 {
 		public GUITexture JumpButton;
+		int JumpFingerId;
 
 		void Start ()
 		{
@@ -20,13 +21,14 @@ public class JumpScript : MonoBehaviour
 				if(JumpButton.HitTest(Input.GetTouch(i).position))
 				{
 					CrossPlatformInputManager.SetButtonDown("Jump");
+					JumpFingerId = Input.GetTouch(i).fingerId;
 				}
 			}
 
-            // Jump is released only when a touch ends over the button.
+            // Jump is released when the touch that pressed it ends, over the button or off it.
             if(Input.GetTouch(i).phase == TouchPhase.Ended)
 			{
-				if(JumpButton.HitTest(Input.GetTouch(i).position))
+				if(Input.GetTouch(i).fingerId == JumpFingerId)
 				{
 					CrossPlatformInputManager.SetButtonUp("Jump");
 				}

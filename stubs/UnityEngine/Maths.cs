@@ -180,5 +180,6 @@ namespace UnityEngine
 	{
 		public TouchPhase phase;
 		public Vector2 position;
+		public int fingerId;
 	}
 }
