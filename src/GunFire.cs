@@ -9,7 +9,7 @@ public GameObject BulletsLocation;                          // The location (rel
 public GameObject Player;                                   // The prefab for the player
 
 public float BulletSpeed = 1.0f;                            // How the speed of the bullet, modified in Unity
-private Quaternion BulletRotation = new Quaternion(0.0f, 0.0f, 0.0f, 0.0f);                         // For reference of the bullet rotation (not really used)
+private Quaternion BulletRotation = Quaternion.identity;                                           // The rotation each bullet is spawned with
  
 private Vector3 StartingGunLocation;                       // For reference of the original gun location when it has stopped (not really used)
 private Vector3 GunLocation;                               // For reference of each frames gun location (not really used)
