@@ -45,17 +45,7 @@ public class MissionTests
 	[Fact]
 	public void PoliceCarDrivenToTheFinishCompletesMissionThree()
 	{
-		var output = Play.Run("""
-			press r
-			press t
-			enter Player MissionPoint
-			wait 0.5
-			enter Player Car3Zone
-			tap SwitchVehicle
-			enter Car3 FinishPoint
-			wait 0.5
-			show MissionPoint
-			""");
+		var output = Play.Run("press r\npress t\n" + Play.PoliceCarMission);
 
 		Assert.Contains("GameText: Mission 3: Find and steal a police car and bring it back here.", output);
 		Assert.Contains("GameText: Mission Completed! +$5000", output);
@@ -215,14 +205,8 @@ public class MissionTests
 			enter Player FinishPoint
 			wait 4
 			show MissionPoint
-			enter Player MissionPoint
-			wait 0.5
-			enter Player Car3Zone
-			tap SwitchVehicle
-			enter Car3 FinishPoint
-			wait 0.5
-			show MissionPoint
-			""").Split("MissionPoint: ");
+
+			""" + Play.PoliceCarMission).Split("MissionPoint: ");
 
 		Assert.DoesNotContain("Mission Completed", output[0]);
 		Assert.Contains("StartMissionCountdown=False", output[1]);

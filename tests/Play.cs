@@ -8,6 +8,18 @@ static class Play
 	/// <summary>The test keys that mark missions 1 to 5 of the chain done (R, T, Y, U, I).</summary>
 	public const string KeysDone = "press r\npress t\npress y\npress u\npress i\n";
 
+	/// <summary>The police car (car 3) taken from the marker to the finish point.</summary>
+	public const string PoliceCarMission = """
+		enter Player MissionPoint
+		wait 0.5
+		enter Player Car3Zone
+		tap SwitchVehicle
+		enter Car3 FinishPoint
+		wait 0.5
+		show MissionPoint
+
+		""";
+
 	/// <summary>The person picked up by car 5 and taken to the mountains.</summary>
 	public const string PersonMission = """
 		enter Player MissionPoint
