@@ -171,7 +171,6 @@ public class CompleteMissions : MonoBehaviour {
 		// same Began touch, so the second check can only pass once SetBomb was set on an earlier
 		// touch.
 		for(int i=0;i<(Input.touchCount);i++){
-			Touch MyTouch = Input.GetTouch(i);
 
 			if(CompletingMission5==true){
 				if(Input.GetTouch(i).phase==TouchPhase.Began){

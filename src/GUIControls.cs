@@ -398,8 +398,6 @@ public class GUIControls : MonoBehaviour {
 		// one handler in the same frame if the buttons overlap.
 		for (int i = 0; i < Input.touchCount; i++) {
 		
-			Touch myTouch = Input.GetTouch(i);
-		
 			// Jump is pressed when a touch begins on the button. It is released when that touch
 			// ends, on the button or off it.
 			if(Input.GetTouch(i).phase == TouchPhase.Began)
