@@ -32,7 +32,7 @@ public class CharacterWalkAnimation : MonoBehaviour
     void Update()
     {
         CharacterMoveAnimation["Animation"].speed = AnimationSpeed;
-        Character.transform.Translate(Vector3.forward * (Time.deltaTime) * MovingForce);
+        Character.transform.Translate(Vector3.forward * Time.deltaTime * MovingForce);
 
         // After thirty seconds down, the pedestrian returns to its start pose and walks again.
         // Clearing the flag here also zeroes the timer below in this same frame.

@@ -170,7 +170,7 @@ public class CompleteMissions : MonoBehaviour {
 		// SetBomb; the second detonates, only while outside the danger zone. Both checks run on the
 		// same Began touch, so the second check can only pass once SetBomb was set on an earlier
 		// touch.
-		for(int i=0;i<(Input.touchCount);i++){
+		for(int i=0;i<Input.touchCount;i++){
 
 			if(CompletingMission5==true){
 				if(Input.GetTouch(i).phase==TouchPhase.Began){

@@ -286,9 +286,9 @@ public class GUIControls : MonoBehaviour {
 				// The visibility of PlayerArea is re-applied every frame from PlayerOnly, so it
 				// cannot drift from the driving state.
 				if (PlayerOnly == true) {
-					(PlayerArea).SetActive(false);
+					PlayerArea.SetActive(false);
 				} else {
-					(PlayerArea).SetActive(true);
+					PlayerArea.SetActive(true);
 				}
 
 				// The enter or exit button is shown only while CarEnterExit asks for it, so taps
@@ -971,7 +971,7 @@ public class GUIControls : MonoBehaviour {
 										// marks it as the driven one for any code that looks up
 										// tags.
 										TruckCab.GetComponentInChildren<AudioSource>().audio.enabled = true;
-										(TruckCab).tag = "PlayerCar";
+										TruckCab.tag = "PlayerCar";
 										TruckCab.GetComponentInChildren<BoxCollider>().tag = "PlayerCar";
 									}
 									
@@ -1002,7 +1002,7 @@ public class GUIControls : MonoBehaviour {
 										PlayerControlling = false;
 										
 										Buggy.GetComponentInChildren<AudioSource>().audio.enabled = true;
-										(Buggy).tag = "PlayerCar";
+										Buggy.tag = "PlayerCar";
 										Buggy.GetComponentInChildren<BoxCollider>().tag = "PlayerCar";
 									}
 									
@@ -1028,7 +1028,7 @@ public class GUIControls : MonoBehaviour {
 											AICamera13.enabled = false;
 											AICamera14.enabled = false;
 											
-											(Car1).tag = "PlayerCar";
+											Car1.tag = "PlayerCar";
 											Car1.GetComponentInChildren<BoxCollider>().tag = "PlayerCar";
 											AICamera1.GetComponent<AudioListener>().enabled = true;
 											Car1.GetComponentInChildren<CarControllerV2> ().enabled = true;
@@ -1076,7 +1076,7 @@ public class GUIControls : MonoBehaviour {
 											AICamera13.enabled = false;
 											AICamera14.enabled = false;
 											
-											(Car2).tag = "PlayerCar";
+											Car2.tag = "PlayerCar";
 											Car2.GetComponentInChildren<BoxCollider>().tag = "PlayerCar";
 											AICamera2.GetComponent<AudioListener>().enabled = true;
 											Car2.GetComponentInChildren<CarControllerV2> ().enabled = true;
@@ -1122,7 +1122,7 @@ public class GUIControls : MonoBehaviour {
 											AICamera13.enabled = false;
 											AICamera14.enabled = false;
 											
-											(Car3).tag = "PlayerCar";
+											Car3.tag = "PlayerCar";
 											Car3.GetComponentInChildren<BoxCollider>().tag = "PlayerCar";
 											AICamera3.GetComponent<AudioListener>().enabled = true;
 											Car3.GetComponentInChildren<CarControllerV2> ().enabled = true;
@@ -1168,7 +1168,7 @@ public class GUIControls : MonoBehaviour {
 											AICamera13.enabled = false;
 											AICamera14.enabled = false;
 											
-											(Car4).tag = "PlayerCar";
+											Car4.tag = "PlayerCar";
 											Car4.GetComponentInChildren<BoxCollider>().tag = "PlayerCar";
 											
 											AICamera4.GetComponent<AudioListener>().enabled = true;
@@ -1215,7 +1215,7 @@ public class GUIControls : MonoBehaviour {
 											AICamera13.enabled = false;
 											AICamera14.enabled = false;
 											
-											(Car5).tag = "PlayerCar";
+											Car5.tag = "PlayerCar";
 											Car5.GetComponentInChildren<BoxCollider>().tag = "PlayerCar";
 											
 											AICamera5.GetComponent<AudioListener>().enabled = true;
@@ -1262,7 +1262,7 @@ public class GUIControls : MonoBehaviour {
 											AICamera13.enabled = false;
 											AICamera14.enabled = false;
 											
-											(Car6).tag = "PlayerCar";
+											Car6.tag = "PlayerCar";
 											Car6.GetComponentInChildren<BoxCollider>().tag = "PlayerCar";
 											
 											AICamera6.GetComponent<AudioListener>().enabled = true;
@@ -1309,7 +1309,7 @@ public class GUIControls : MonoBehaviour {
 											AICamera13.enabled = false;
 											AICamera14.enabled = false;
 											
-											(Car7).tag = "PlayerCar";
+											Car7.tag = "PlayerCar";
 											Car7.GetComponentInChildren<BoxCollider>().tag = "PlayerCar";
 											
 											AICamera7.GetComponent<AudioListener>().enabled = true;
@@ -1356,7 +1356,7 @@ public class GUIControls : MonoBehaviour {
 											AICamera13.enabled = false;
 											AICamera14.enabled = false;
 											
-											(Car8).tag = "PlayerCar";
+											Car8.tag = "PlayerCar";
 											Car8.GetComponentInChildren<BoxCollider>().tag = "PlayerCar";
 											
 											AICamera8.GetComponent<AudioListener>().enabled = true;
@@ -1403,7 +1403,7 @@ public class GUIControls : MonoBehaviour {
 											AICamera13.enabled = false;
 											AICamera14.enabled = false;
 											
-											(Car9).tag = "PlayerCar";
+											Car9.tag = "PlayerCar";
 											Car9.GetComponentInChildren<BoxCollider>().tag = "PlayerCar";
 											
 											AICamera9.GetComponent<AudioListener>().enabled = true;
@@ -1450,7 +1450,7 @@ public class GUIControls : MonoBehaviour {
 											AICamera13.enabled = false;
 											AICamera14.enabled = false;
 											
-											(Car10).tag = "PlayerCar";
+											Car10.tag = "PlayerCar";
 											Car10.GetComponentInChildren<BoxCollider>().tag = "PlayerCar";
 											
 											AICamera10.GetComponent<AudioListener>().enabled = true;
@@ -1497,7 +1497,7 @@ public class GUIControls : MonoBehaviour {
 											AICamera13.enabled = false;
 											AICamera14.enabled = false;
 											
-											(Car11).tag = "PlayerCar";
+											Car11.tag = "PlayerCar";
 											Car11.GetComponentInChildren<BoxCollider>().tag = "PlayerCar";
 											
 											AICamera11.GetComponent<AudioListener>().enabled = true;
@@ -1544,7 +1544,7 @@ public class GUIControls : MonoBehaviour {
 											AICamera13.enabled = false;
 											AICamera14.enabled = false;
 											
-											(Car12).tag = "PlayerCar";
+											Car12.tag = "PlayerCar";
 											Car12.GetComponentInChildren<BoxCollider>().tag = "PlayerCar";
 											
 											AICamera12.GetComponent<AudioListener>().enabled = true;
@@ -1591,7 +1591,7 @@ public class GUIControls : MonoBehaviour {
 											AICamera12.enabled = false;
 											AICamera14.enabled = false;
 											
-											(Car13).tag = "PlayerCar";
+											Car13.tag = "PlayerCar";
 											Car13.GetComponentInChildren<BoxCollider>().tag = "PlayerCar";
 											
 											AICamera13.GetComponent<AudioListener>().enabled = true;
@@ -1638,7 +1638,7 @@ public class GUIControls : MonoBehaviour {
 											AICamera12.enabled = false;
 											AICamera13.enabled = false;
 											
-											(Car14).tag = "PlayerCar";
+											Car14.tag = "PlayerCar";
 											Car14.GetComponentInChildren<BoxCollider>().tag = "PlayerCar";
 											
 											AICamera14.GetComponent<AudioListener>().enabled = true;
@@ -1829,7 +1829,7 @@ public class GUIControls : MonoBehaviour {
 										VehicleControlling = false;
 										
 										TruckCab.GetComponentInChildren<AudioSource>().audio.enabled = false;
-										(TruckCab).tag = "Player";
+										TruckCab.tag = "Player";
 									}
 									
 									if(DrivingBuggy == true && VehicleControlling == true && PlayerOnly == false)
