@@ -19,11 +19,11 @@ public class CharacterMove : MonoBehaviour
         // Only while N is held. The cube's world position, times 100, is the move vector and its
         // negation the last argument, so the result depends on where the cube sits relative to the
         // world origin.
-        Vector3 Rotation = Cube.transform.position;
+        Vector3 CubePosition = Cube.transform.position;
 
         if (Input.GetKey(KeyCode.N))
         {
-            Character.Move(Rotation * 100, false, false, -Rotation);
+            Character.Move(CubePosition * 100, false, false, -CubePosition);
         }
        
     }

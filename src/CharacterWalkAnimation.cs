@@ -8,7 +8,7 @@ public class CharacterWalkAnimation : MonoBehaviour
     public float AnimationSpeed = 1;
     public Animation CharacterMoveAnimation;
 
-    private Quaternion identity = Quaternion.Euler(0, 90, 0);
+    private Quaternion RightTurn = Quaternion.Euler(0, 90, 0);
     public float TimeSinceHit;
     /// <summary>
     /// Per instance, like TimeSinceHit, so a struck pedestrian sets these flags for itself only.

@@ -31,13 +31,13 @@ public Animator Animator;                                  // The animator, so o
 		// GetKeyDown is true only on the frame the key goes down, so each press fires one bullet.
 		if (Input.GetKeyDown("f"))                      // Instantiate a bullet at the "BulletsLocation" when "f" is pressed
 		{
-            GameObject BulletHolePrefab = Instantiate(Bullet, BulletLocation, BulletRotation) as GameObject;
+            GameObject NewBullet = Instantiate(Bullet, BulletLocation, BulletRotation) as GameObject;
 		    // Uses this object's local X axis, not the bullet's. For example, BulletSpeed 20 gives
 		    // 20 units per second along this transform's right. The bullet prefab needs a
 		    // Rigidbody.
-		    BulletHolePrefab.rigidbody.velocity = transform.TransformDirection(new Vector3(BulletSpeed, 0, 0));             // Add speed to the bullet
+		    NewBullet.rigidbody.velocity = transform.TransformDirection(new Vector3(BulletSpeed, 0, 0));                    // Add speed to the bullet
 		    // Each bullet lasts 3 seconds, whether or not it hits anything.
-		    Destroy(BulletHolePrefab, 3.0f);                                                                                // Destroy the bullet after 3 seconds
+		    Destroy(NewBullet, 3.0f);                                                                                       // Destroy the bullet after 3 seconds
 
             Animator.SetFloat("Shooting", 1);                                                                               // Play the shooting animation
 		}

@@ -15,14 +15,14 @@ public class RaycastScript : MonoBehaviour
         Vector3 ForwardDirection = transform.TransformDirection(Vector3.forward) * 10;
         Debug.DrawRay(transform.position, ForwardDirection, Color.green);                
     
-        RaycastHit RaycastPrefab;                                                               // Monitors if there is a rigidbody in front of the player at the time, 
+        RaycastHit Hit;                                                                         // Monitors if there is a rigidbody in front of the player at the time, 
         Vector3 Direction = transform.TransformDirection(Vector3.forward);                      // so one can see if they can fire non-homing bullets.
         
         // Reports only the first collider along the ray, so anything in between blocks the Player
         // check.
-        if (Physics.Raycast(transform.position, Direction, out RaycastPrefab, 10000))
+        if (Physics.Raycast(transform.position, Direction, out Hit, 10000))
         {
-                if (RaycastPrefab.collider.gameObject.tag == "Player")
+                if (Hit.collider.gameObject.tag == "Player")
                 {
                     Debug.Log("Hit Player");
                 }
